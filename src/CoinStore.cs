@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.UI;
+using DG.Tweening;
+
+
+public class CoinStore : MonoBehaviour {
+
+    public void PurchaseCoins(int id)
+    {
+    }
+
+}
