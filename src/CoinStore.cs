@@ -7,6 +7,7 @@ public class CoinStore : MonoBehaviour {
 
     public void PurchaseCoins(int id)
     {
+        Purchaser.Instance.BuyInapp(id);
     }
 
 }

@@ -98,5 +98,6 @@ public class ModeSelection : MonoBehaviour
     {
         Preferences.Instance.Mode2 = 1;
         UnlockAllBtn.SetActive(false);
+        Mode.interactable = true;
     }
 }
