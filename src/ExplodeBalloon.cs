@@ -8,7 +8,7 @@ public class ExplodeBalloon : MonoBehaviour
 
     private void OnTriggerEnter(Collider col)
     {
-        if (col.CompareTag("Player"))
+        if (col.CompareTag("Player") && once)
         {
             once = false;
             if (nextObj != null)

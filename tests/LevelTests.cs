@@ -92,6 +92,7 @@ public class LevelTests : SceneTest
         Assert.True(last.gameObject.activeSelf);
         Assert.False(first.gameObject.activeSelf);
         Assert.Null(first.GetComponent<bl_MiniMapItem>());
+        Send(first, "OnTriggerEnter", scene.player);
 
         Send(last, "OnTriggerEnter", scene.player);
         Assert.Equal("Win", Status);
