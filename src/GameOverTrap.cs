@@ -56,8 +56,8 @@ public class GameOverTrap : MonoBehaviour
         {
             if (blast != null && fire != null)
             {
-                GameObject blastobj = Instantiate(blast, col.contacts[0].point, Quaternion.identity);
-                GameObject fireobj = Instantiate(fire, col.contacts[0].point, Quaternion.identity);
+                Instantiate(blast, col.contacts[0].point, Quaternion.identity);
+                Instantiate(fire, col.contacts[0].point, Quaternion.identity);
             }
 
             // Needs a scene object named BlastSFX with an AudioSource; plays on every player hit.
