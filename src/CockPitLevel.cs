@@ -94,7 +94,7 @@ public class CockPitLevel : MonoBehaviour
         {
             brakeTut.SetActive(false);
             once1 = false;
-            brakeTick.gameObject.SetActive(true);
+            brakeTick.SetActive(true);
 
             // A LevelManager must be in the scene.
             LevelManager a = FindObjectOfType<LevelManager>();
@@ -159,6 +159,6 @@ public class CockPitLevel : MonoBehaviour
         // Hidden groups also stop taking clicks and raycasts.
         cg.blocksRaycasts = on;
         cg.interactable = on;
-        cg.alpha = (on == true) ? 1 : 0;
+        cg.alpha = on ? 1 : 0;
     }
 }
