@@ -34,7 +34,7 @@ public class CockPitLevel : MonoBehaviour
     public Transform posSliderr;
 
     private bool once = true;
-    private bool once1 = true;
+    private bool onceBrake = true;
     public TiltInput[] tiltInput;
     public GameObject sliderTut;
 
@@ -89,15 +89,15 @@ public class CockPitLevel : MonoBehaviour
             }
         }
 
-        // once1 keeps this step to one frame, so Objectives drops by exactly one.
-        if(once1 && !brakesApplied)
+        // onceBrake keeps this step to one frame, so Objectives drops by exactly one.
+        if(onceBrake && !brakesApplied)
         {
             brakeTut.SetActive(false);
-            once1 = false;
+            onceBrake = false;
             brakeTick.SetActive(true);
 
             // A LevelManager must be in the scene.
-            LevelManager a = FindObjectOfType<LevelManager>();
+            LevelManager levelManager = FindObjectOfType<LevelManager>();
 
             if(GameManager.Instance.CurrentLevel == 1)
             {
@@ -108,8 +108,8 @@ public class CockPitLevel : MonoBehaviour
             }
 
             playerControls.SetActive(true);
-            a.Objectives--;
-            a.OnLevelCheck();
+            levelManager.Objectives--;
+            levelManager.OnLevelCheck();
 
             GameObject.Find("CoinSFX").GetComponent<AudioSource>().Play();
         }
